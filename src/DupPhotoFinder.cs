@@ -52,7 +52,7 @@ namespace DuplicatePhotoFinder
 
       if (node.Text.ToLower().EndsWith("jpg"))
       {
-        string pic = fex.RootDirectory(node).ToString().TrimEnd(new char[] { '\\' });
+        string pic = fex.RootDirectory(node).FullName.TrimEnd(new char[] { '\\', '/' });
 
         LoadPic(pic, box);
       }
@@ -665,7 +665,7 @@ namespace DuplicatePhotoFinder
     {
       bool retVal = false;
       string fileName = di.FullName;
-      fileName = fileName.TrimEnd(new char[] { '\\' });
+      fileName = fileName.TrimEnd(new char[] { '\\', '/' });
 
       try
       {

@@ -206,8 +206,11 @@ namespace DuplicatePhotoFinder
             else
             {
                 // Drive nodes and their children start their FullPath with the drive name, so
-                // FullPath is used directly with a trailing separator.
-                directoryInfo = new DirectoryInfo(node.FullPath + "\\");
+                // FullPath is used directly with a trailing separator. A drive name already ends in
+                // a separator ("/" on Mono), so the one joined after it is dropped: Mono refuses
+                // "/\" as a UNC path.
+                string driveSeparator = Path.DirectorySeparatorChar.ToString();
+                directoryInfo = new DirectoryInfo((node.FullPath + "\\").Replace(driveSeparator + "\\", driveSeparator));
             }
 
             return directoryInfo;

@@ -37,5 +37,22 @@ namespace DuplicatePhotoFinder.Tests
         Assert.True(about.IsDisposed);
       }
     }
+
+    [Fact]
+    public void ExpandingAFolderListsSubfoldersAndJpgFilesOnly()
+    {
+      using (TestForm t = new TestForm())
+      {
+        Directory.CreateDirectory(Path.Combine(t.Dir, "sub"));
+        t.Photo("a.jpg", 10, 10, System.Drawing.Color.Red);
+        t.Photo("b.JPG", 10, 10, System.Drawing.Color.Red);
+        File.WriteAllText(Path.Combine(t.Dir, "c.png"), "");
+        File.WriteAllText(Path.Combine(t.Dir, "d.txt"), "");
+        TreeNode node = t.Node("treeView2", t.Dir);
+        node.Expand();
+        Assert.Equal(new[] { "sub", "a.jpg", "b.JPG" }, node.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n != "sub").ThenBy(n => n));
+        Assert.Single(node.Nodes[0].Nodes);
+      }
+    }
   }
 }
