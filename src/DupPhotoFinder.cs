@@ -696,6 +696,7 @@ namespace DuplicatePhotoFinder
       }
       catch
       {
+        listView1.Enabled = true;
       }
     }
 
