@@ -130,8 +130,9 @@ namespace DuplicatePhotoFinder
       DuplicatePhotoFinder.Exif.ExifTagCollection exif = new ExifTagCollection(pic);
 
 
-      Image img = Image.FromFile(pic);
-      img = ResizeToMaximumWidthOrHeight(img, 240);
+      Image original = Image.FromFile(pic);
+      Image img = ResizeToMaximumWidthOrHeight(original, 240);
+      original.Dispose();
       Bitmap bmp = new Bitmap(img);
       img.Dispose(); img = null;
       
@@ -142,7 +143,7 @@ namespace DuplicatePhotoFinder
         box.Image = null;
       }  
 
-      box.Image = Image.FromHbitmap(bmp.GetHbitmap()).Clone() as Image;
+      box.Image = bmp.Clone() as Image;
       bmp.Dispose(); bmp = null;
       System.GC.Collect();
 
@@ -716,7 +717,7 @@ namespace DuplicatePhotoFinder
       {
         if (lvi.SubItems[1].Text == label2.Text)
         {
-          listView1.SelectedItems[0].Remove();
+          lvi.Remove();
           break;
         }
       }
