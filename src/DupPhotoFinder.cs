@@ -376,12 +376,12 @@ namespace DuplicatePhotoFinder
         if (firstJpgCount == 0) toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
         if (secondJpgCount == 0) toolStripProgressBar2.Value = toolStripProgressBar2.Maximum;
 
-        uint[] arr1 = { }, arr2 = { };
-        string[] arr3 = { }, arr4 = { };
-        arr1 = hashedList1.ToArray();
-        arr2 = hashedList2.ToArray();
-        arr3 = list1.ToArray();
-        arr4 = list2.ToArray();
+        uint[] hashes1 = { }, hashes2 = { };
+        string[] files1 = { }, files2 = { };
+        hashes1 = hashedList1.ToArray();
+        hashes2 = hashedList2.ToArray();
+        files1 = list1.ToArray();
+        files2 = list2.ToArray();
 
         #region idiot check the idiot checker;
         /* 
@@ -401,33 +401,33 @@ namespace DuplicatePhotoFinder
          */
         #endregion
 
-        for (int n = 0; n < arr3.Length; n++)
+        for (int n = 0; n < files1.Length; n++)
         {
           int startCounter = 0;
           if (di1.FullName == di2.FullName)
             startCounter = n;
 
-          for (int m = startCounter; m < arr4.Length; m++)
+          for (int m = startCounter; m < files2.Length; m++)
           {
-            if (arr1[n] == arr2[m] && arr3[n] != arr4[m])
+            if (hashes1[n] == hashes2[m] && files1[n] != files2[m])
             {
 
               bool skipMatchedFile = false;
               if (di1.FullName == di2.FullName)
               {
 
-                int check1 = DupeInColumn(arr3[n], 1);
-                int check2 = DupeInColumn(arr4[m], 0);
+                int check1 = DupeInColumn(files1[n], 1);
+                int check2 = DupeInColumn(files2[m], 0);
                 if ((check1 > 0) || (check2 > 0))
                   skipMatchedFile = true;
               }
               if (!skipMatchedFile)
               {
                 lvi = new ListViewItem();
-                lvi.Text = arr3[n];
-                lvi.SubItems.Add(arr4[m]);
+                lvi.Text = files1[n];
+                lvi.SubItems.Add(files2[m]);
                 lvi.ToolTipText = System.String.Format("Orig)\t{0}\r\nDupe)\t{1}",
-                  Path.GetFileName(arr3[n]), Path.GetFileName(arr4[m]));
+                  Path.GetFileName(files1[n]), Path.GetFileName(files2[m]));
                 listView1.Items.Add(lvi);
               }
             }
@@ -452,14 +452,14 @@ namespace DuplicatePhotoFinder
         ArrayList listviewItems = new ArrayList();
         foreach (ListViewItem x in listView1.Items)
         {
-          string v = Path.GetFileName(x.SubItems[0].Text);
-          string w = Path.GetFileName(x.SubItems[1].Text);
-          if (Path.GetFileName(a) == v || Path.GetFileName(a) == w || Path.GetFileName(b) == v || Path.GetFileName(b) == w)
+          string originalName = Path.GetFileName(x.SubItems[0].Text);
+          string duplicateName = Path.GetFileName(x.SubItems[1].Text);
+          if (Path.GetFileName(a) == originalName || Path.GetFileName(a) == duplicateName || Path.GetFileName(b) == originalName || Path.GetFileName(b) == duplicateName)
           {
             string msg = "This matched photo pair has already been identified:\r\n" + 
               "Original)\t{0}\r\nDuplicate)\t{1}\r\n\r\n" + "Do you wish to keep that order?\r\n\r\n" + 
               "Click YES to keep it or click NO to reverse the order to:\r\nOriginal)\t{2}\r\nDuplicate)\t{3}\r\n";
-            string messageString = string.Format(msg, v, w, Path.GetFileName(a), Path.GetFileName(b));
+            string messageString = string.Format(msg, originalName, duplicateName, Path.GetFileName(a), Path.GetFileName(b));
             DialogResult dr = MessageBox.Show(messageString, "Duplicates Already Identified - Verify Original/Duplicate Order", 
               MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
             if (dr == DialogResult.No)
@@ -609,36 +609,36 @@ namespace DuplicatePhotoFinder
       }
 
 
-      Bitmap finalImage1 = new Bitmap(fi1.FullName);
-      Bitmap finalImage2 = new Bitmap(fi2.FullName);
+      Bitmap image1 = new Bitmap(fi1.FullName);
+      Bitmap image2 = new Bitmap(fi2.FullName);
 
 
 
-      bool passThere3 = true;
-      if (finalImage1.Width == finalImage2.Width && finalImage1.Height == finalImage2.Height)
+      bool isDuplicate = true;
+      if (image1.Width == image2.Width && image1.Height == image2.Height)
       {
-        for (int h = 0; h < finalImage1.Width; h++)
+        for (int h = 0; h < image1.Width; h++)
         {
-          for (int v = 0; v < finalImage1.Height; v++)
+          for (int v = 0; v < image1.Height; v++)
           {
-            if (finalImage1.GetPixel(h, v) != finalImage2.GetPixel(h, v))
+            if (image1.GetPixel(h, v) != image2.GetPixel(h, v))
             {
-              passThere3 = false;
+              isDuplicate = false;
               break;
             }
           }
         }
       }
       else
-        passThere3 = false;
+        isDuplicate = false;
 
-      finalImage1.Dispose();
-      finalImage2.Dispose();
-      finalImage1 = null;
-      finalImage2 = null;
+      image1.Dispose();
+      image2.Dispose();
+      image1 = null;
+      image2 = null;
 
       //true value indicates that they are duplicates     
-      retVal = passThere3;
+      retVal = isDuplicate;
       return retVal;
     }
 
@@ -653,12 +653,12 @@ namespace DuplicatePhotoFinder
       }
 
 
-      bool passThere = false;
+      bool isDuplicate = false;
       if ((fi1.Length == fi2.Length) && (fi1.FullName != fi2.FullName))
-        passThere = true;
+        isDuplicate = true;
 
       //true value indicates that they are duplicates
-      retVal = passThere;
+      retVal = isDuplicate;
       return retVal;
     }
 
@@ -775,15 +775,15 @@ namespace DuplicatePhotoFinder
       if (treeView1.SelectedNode == null || treeView2.SelectedNode == null)
         return;
       DisableStuff();
-      Color c1 = treeView2.SelectedNode.BackColor;
+      Color previousBackColor = treeView2.SelectedNode.BackColor;
       treeView1.SelectedNode.BackColor = Color.Yellow;
       treeView2.SelectedNode.BackColor = Color.Yellow;
 
       TreeNode nd = treeView1.SelectedNode;
       AfterSelect(nd, fe1);
 
-      treeView1.SelectedNode.BackColor = c1;
-      treeView2.SelectedNode.BackColor = c1;
+      treeView1.SelectedNode.BackColor = previousBackColor;
+      treeView2.SelectedNode.BackColor = previousBackColor;
       EnableStuff();
     }
 
