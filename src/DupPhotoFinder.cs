@@ -80,7 +80,7 @@ namespace DuplicatePhotoFinder
 
       System.GC.Collect();
 
-      return image = img;
+      return img;
 
     }
 
@@ -127,7 +127,7 @@ namespace DuplicatePhotoFinder
       }
 
       // Create the Exif tag reader.
-      DuplicatePhotoFinder.Exif.ExifTagCollection exif = new ExifTagCollection(pic);
+      ExifTagCollection exif = new ExifTagCollection(pic);
 
 
       Image original = Image.FromFile(pic);
@@ -235,8 +235,7 @@ namespace DuplicatePhotoFinder
     {
       listView1.Items.Clear();
 
-      ListViewItem lvi = new ListViewItem();
-      ListViewItem lvi2 = new ListViewItem();
+      ListViewItem lvi;
       TreeNode tn1 = treeView1.SelectedNode;
       TreeNode tn2 = treeView2.SelectedNode;
 
@@ -305,10 +304,9 @@ namespace DuplicatePhotoFinder
           if (fi1.Extension.ToLower() == ".jpg")
           {
             bmp1 = (Bitmap)System.Drawing.Image.FromFile(fi1.FullName);
-            byte[] finalBytes;
-            finalBytes = new Byte[1];
+            byte[] finalBytes = null;
             if (cbxComparisonLevel.SelectedIndex == 1)
-              finalBytes = (Byte[])converter.ConvertTo(bmp1, finalBytes.GetType());
+              finalBytes = (Byte[])converter.ConvertTo(bmp1, typeof(byte[]));
             else if (cbxComparisonLevel.SelectedIndex == 2)
               finalBytes = GetBytesFromBitmap(bmp1);
             hashedList1.Add(hashProc.Hash(finalBytes));
@@ -342,10 +340,9 @@ namespace DuplicatePhotoFinder
           if (fi2.Extension.ToLower() == ".jpg")
           {
             bmp2 = (Bitmap)System.Drawing.Image.FromFile(fi2.FullName);
-            byte[] finalBytes;
-            finalBytes = new Byte[1];
+            byte[] finalBytes = null;
             if (cbxComparisonLevel.SelectedIndex == 1)
-              finalBytes = (Byte[])converter.ConvertTo(bmp2, finalBytes.GetType());
+              finalBytes = (Byte[])converter.ConvertTo(bmp2, typeof(byte[]));
             else if (cbxComparisonLevel.SelectedIndex == 2)
               finalBytes = GetBytesFromBitmap(bmp2);
             hashedList2.Add(hashProc2.Hash(finalBytes));
@@ -376,12 +373,10 @@ namespace DuplicatePhotoFinder
         if (firstJpgCount == 0) toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
         if (secondJpgCount == 0) toolStripProgressBar2.Value = toolStripProgressBar2.Maximum;
 
-        uint[] hashes1 = { }, hashes2 = { };
-        string[] files1 = { }, files2 = { };
-        hashes1 = hashedList1.ToArray();
-        hashes2 = hashedList2.ToArray();
-        files1 = list1.ToArray();
-        files2 = list2.ToArray();
+        uint[] hashes1 = hashedList1.ToArray();
+        uint[] hashes2 = hashedList2.ToArray();
+        string[] files1 = list1.ToArray();
+        string[] files2 = list2.ToArray();
 
         #region idiot check the idiot checker;
         /* 
@@ -512,7 +507,7 @@ namespace DuplicatePhotoFinder
       if (di1 == null || di2 == null)
         return;
 
-      ListViewItem lvi = new ListViewItem();
+      ListViewItem lvi;
       foreach (FileInfo fi1 in di1.GetFiles())
       {
         if (fi1.Extension.ToLower() == ".jpg")
