@@ -37,65 +37,65 @@ namespace DuplicatePhotoFinder
             bool treeViewCreated = false;
             try
             {
-                TreeNode treeNode = new TreeNode();
-                treeNode.Text = "Desktop";
-                treeNode.Tag = "Desktop"; 
-                treeNode.ImageIndex = 0;
-                treeNode.SelectedImageIndex = 0;
+                TreeNode desktop = new TreeNode();
+                desktop.Text = "Desktop";
+                desktop.Tag = "Desktop"; 
+                desktop.ImageIndex = 0;
+                desktop.SelectedImageIndex = 0;
                 // Empty placeholder child; EnumerateDirectory removes it as the first child before
                 // adding the real entries.
-                treeNode.Nodes.Add(string.Empty);
-                treeView.Nodes.Add(treeNode);
+                desktop.Nodes.Add(string.Empty);
+                treeView.Nodes.Add(desktop);
 
-                TreeNode subNode = new TreeNode();
-                subNode.Text = "My Documents";
-                subNode.Tag = "My Documents"; 
-                subNode.ImageIndex = 1;
-                subNode.SelectedImageIndex = 1;
-                subNode.Nodes.Add(string.Empty);
-                treeView.Nodes.Add(subNode);
+                TreeNode myDocuments = new TreeNode();
+                myDocuments.Text = "My Documents";
+                myDocuments.Tag = "My Documents"; 
+                myDocuments.ImageIndex = 1;
+                myDocuments.SelectedImageIndex = 1;
+                myDocuments.Nodes.Add(string.Empty);
+                treeView.Nodes.Add(myDocuments);
 
-                TreeNode mypictures = new TreeNode();
-                mypictures.Text = "My Pictures";
-                mypictures.Tag = "My Pictures";
-                mypictures.ImageIndex = 2;
-                mypictures.SelectedImageIndex = 2;
-                mypictures.Nodes.Add(string.Empty);
-                treeView.Nodes.Add(mypictures);
+                TreeNode myPictures = new TreeNode();
+                myPictures.Text = "My Pictures";
+                myPictures.Tag = "My Pictures";
+                myPictures.ImageIndex = 2;
+                myPictures.SelectedImageIndex = 2;
+                myPictures.Nodes.Add(string.Empty);
+                treeView.Nodes.Add(myPictures);
 
                 DriveInfo[] driveInfoList = DriveInfo.GetDrives();
-                TreeNode finalSubNode;
+                TreeNode driveNode;
                 foreach (DriveInfo drive in driveInfoList)
                 {
-                    finalSubNode = new TreeNode();
+                    driveNode = new TreeNode();
                     // CD drives get image 4 and fixed drives get image 3, while removable drives
                     // and every other drive type share image 5.
                     if (drive.DriveType == DriveType.CDRom)
                     {
-                        finalSubNode.ImageIndex = 4;
-                        finalSubNode.SelectedImageIndex = 4;
+                        driveNode.ImageIndex = 4;
+                        driveNode.SelectedImageIndex = 4;
                     }
                     else if (drive.DriveType == DriveType.Fixed)
                     {
-                        finalSubNode.ImageIndex = 3;
-                        finalSubNode.SelectedImageIndex = 3;
+                        driveNode.ImageIndex = 3;
+                        driveNode.SelectedImageIndex = 3;
                     }
                     else if (drive.DriveType == DriveType.Removable)
                     {
-                        finalSubNode.ImageIndex = 5;
-                        finalSubNode.SelectedImageIndex = 5;
+                        driveNode.ImageIndex = 5;
+                        driveNode.SelectedImageIndex = 5;
                     }
                     else
                     {
-                        finalSubNode.ImageIndex = 5;
-                        finalSubNode.SelectedImageIndex = 5;
+                        driveNode.ImageIndex = 5;
+                        driveNode.SelectedImageIndex = 5;
                     }
 
                     // Drive names end in a backslash, such as C:\, and RootDirectory's fallback
                     // branch turns this text directly into the path.
-                    finalSubNode.Text = drive.Name;
-                    finalSubNode.Nodes.Add(string.Empty);
-                    treeView.Nodes.Add(finalSubNode);
+                    driveNode.Text = drive.Name;
+                    driveNode.Nodes.Add(string.Empty);
+                    treeView.Nodes.Add(driveNode);
                     treeViewCreated = true;
                 }
             }
@@ -133,18 +133,18 @@ namespace DuplicatePhotoFinder
                     parentNode.Nodes.Add(subNode);
                 }
 
-                TreeNode finalSubNode;
+                TreeNode fileNode;
                 foreach (FileInfo fileInfo in directoryInfo.GetFiles())
                 { 
                     // The suffix test ignores case, so photo.JPG is listed while picture.jpeg and
                     // photo.png are not.
                     if (fileInfo.Name.ToLower().EndsWith("jpg"))
                     {
-                        finalSubNode = new TreeNode();
-                        finalSubNode.Text = fileInfo.Name;
-                        finalSubNode.ImageIndex = 11;
-                        finalSubNode.SelectedImageIndex = 11;
-                        parentNode.Nodes.Add(finalSubNode);
+                        fileNode = new TreeNode();
+                        fileNode.Text = fileInfo.Name;
+                        fileNode.ImageIndex = 11;
+                        fileNode.SelectedImageIndex = 11;
+                        parentNode.Nodes.Add(fileNode);
                     }
                 }
             }
